@@ -1,0 +1,46 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class DynamicJoystick : Joystick
+{
+    [SerializeField] private float moveThreshold = 1;
+
+    /// <summary>
+    /// The setter stores the absolute value, so the threshold is never negative.
+    /// </summary>
+    public float MoveThreshold { get { return moveThreshold; } set { moveThreshold = Mathf.Abs(value); } }
+
+    protected override void Start()
+    {
+        // Passing the value through the setter turns a negative Inspector value into a positive
+        // one.
+        MoveThreshold = moveThreshold;
+        base.Start();
+        background.gameObject.SetActive(false);
+    }
+
+    public override void OnPointerDown(PointerEventData eventData)
+    {
+        background.anchoredPosition = ScreenPointToAnchoredPosition(eventData.position);
+        background.gameObject.SetActive(true);
+        base.OnPointerDown(eventData);
+    }
+
+    public override void OnPointerUp(PointerEventData eventData)
+    {
+        background.gameObject.SetActive(false);
+        base.OnPointerUp(eventData);
+    }
+
+    protected override void HandleInput(float magnitude, Vector2 normalised, Vector2 radius, Camera cam)
+    {
+        // Past the threshold the background follows the finger. For example, a magnitude of 1.5
+        // with a threshold of 1 shifts it by half the radius.
+        if (magnitude > moveThreshold)
+        {
+            Vector2 difference = normalised * (magnitude - moveThreshold) * radius;
+            background.anchoredPosition += difference;
+        }
+        base.HandleInput(magnitude, normalised, radius, cam);
+    }
+}
