@@ -26,7 +26,7 @@ public class LoadSEtateInAnotherScene : MonoBehaviour
         if (persistentVisibleObject != null)
         {
             // Check if the player touched the object in this scene
-            if (PlayerPrefs.GetInt("WasInRecretScene", 0) == 1)
+            if (PlayerPrefs.GetInt("WasInSecretScene", 0) == 1)
             {
                 persistentVisibleObject.SetActive(true);
                 Debug.Log("State loaded: Player touched the object. Object made visible.");

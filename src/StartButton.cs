@@ -31,9 +31,8 @@ public class StartButton : MonoBehaviour
         }
         else
         {
-            // Endless loads School at once. SkipCutscene then sets the flag, so its own LoadScene
-            // call and the delayed one do nothing.
-            SceneManager.LoadSceneAsync("School");
+            // Endless loads School at once through SkipCutscene, which then sets the flag, so the
+            // delayed call does nothing.
             SkipCutscene();
             PlayerPrefs.SetString("CurrentMode", "endless");
         }
@@ -52,8 +51,8 @@ public class StartButton : MonoBehaviour
 
     private void SkipCutscene()
     {
-        cutsceneSkipped = true;
         LoadScene();
+        cutsceneSkipped = true;
     }
 
     private void PauseAudioClips()
