@@ -83,7 +83,7 @@ namespace UnityEngine
 
     public struct AnimatorStateInfo
     {
-        public int fullPathHash, shortNameHash;
+        public int fullPathHash;
         public float normalizedTime;
         public bool IsName(string name) => Animator.StringToHash(name) == fullPathHash;
     }
@@ -111,7 +111,7 @@ namespace UnityEngine
             state = target;
         }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
-            new AnimatorStateInfo { fullPathHash = state, shortNameHash = state, normalizedTime = stateTime };
+            new AnimatorStateInfo { fullPathHash = state, normalizedTime = stateTime };
         public void SetBool(string name, bool value) => parameters[name] = value;
         public bool GetBool(string name) => parameters.TryGetValue(name, out bool v) && v;
         public void SetTrigger(string name) => parameters[name] = true;
@@ -188,6 +188,5 @@ namespace UnityEngine.Video
         public VideoClip clip;
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = clip != null;
-        public void Stop() => isPlaying = false;
     }
 }

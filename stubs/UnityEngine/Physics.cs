@@ -45,7 +45,6 @@ namespace UnityEngine
         public Vector3 velocity;
         public RigidbodyConstraints constraints;
         public bool useGravity = true;
-        public bool isKinematic;
         public float mass = 1f;
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
@@ -83,8 +82,6 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public static bool queriesHitTriggers = true;
-
         static Collider[] Live() => Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Collider>().Where(c => c.enabled).ToArray();
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity)
@@ -93,7 +90,6 @@ namespace UnityEngine
             float best = float.PositiveInfinity;
             foreach (var c in Live())
             {
-                if (c.isTrigger && !queriesHitTriggers) continue;
                 var (min, max) = c.WorldBox();
                 float near = float.NegativeInfinity, far = float.PositiveInfinity;
                 bool miss = false;
@@ -129,7 +125,6 @@ namespace UnityEngine
         {
             foreach (var rb in Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Rigidbody>().ToArray())
             {
-                if (rb.isKinematic) continue;
                 Vector3 move = rb.velocity * dt;
                 if ((rb.constraints & RigidbodyConstraints.FreezePositionX) != 0) move.x = 0;
                 if ((rb.constraints & RigidbodyConstraints.FreezePositionY) != 0) move.y = 0;
