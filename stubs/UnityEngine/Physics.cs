@@ -82,7 +82,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        static Collider[] Live() => Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Collider>().Where(c => c.enabled).ToArray();
+        static Collider[] Live() => Engine.objects.SelectMany(o => o.components).OfType<Collider>().Where(c => c.Live).ToArray();
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity)
         {
