@@ -17,6 +17,8 @@ public class CheckTextAndShowObject : MonoBehaviour
 
     public GameObject Blockage; 
 
+    private bool shown;
+
 
     void Start()
     {
@@ -32,7 +34,7 @@ public class CheckTextAndShowObject : MonoBehaviour
     void Update()
     {
 
-        if (textToCheck.text == targetText)
+        if (!shown && textToCheck.text == targetText)
         {
 
             objectToShow.SetActive(true);
@@ -42,14 +44,12 @@ public class CheckTextAndShowObject : MonoBehaviour
             audioSource2.clip = specificClip2;
             // specificClip2 is assigned silently and not played here.
             audioSource2.volume = 0f;
-            // Takes effect after this Update returns, so the lines below still run this frame.
-            this.enabled = false;
+            shown = true;
             cube.SetActive(true);
             Blockage.SetActive(false);
 
           
         }
-        // Checked only while the script is still enabled.
         if (textToCheck.text == "8/8 Note of Books")
         {
             BidenTime.SetActive(true);

@@ -10,13 +10,14 @@ public class ConstantTextSetter : MonoBehaviour
 
     /// <summary>
     /// While the trigger object is inside, the text is forced to "0" every frame. Each frame also
-    /// queues a reset to "11" 2 s later, so resets keep arriving after exit.
+    /// moves the reset to "11" to 2 s later, so it arrives 2 s after exit.
     /// </summary>
     void Update()
     {
         if (triggered && textMeshPro != null)
         {
             textMeshPro.text = "0";
+            CancelInvoke("ChangeTextBack");
             Invoke("ChangeTextBack", 2f);
         }
         else if (!triggered)

@@ -258,9 +258,9 @@ public class EventScript2 : MonoBehaviour
         audioSource.Play();
         targetObject.SetActive(true);
 
-        // The objects stay active until this condition holds; the reset after it runs only if the
+        // The objects stay active until the clip stops playing; the reset after it runs only if the
         // coroutine is not stopped first.
-        yield return new WaitUntil(() => !audioSource.isPlaying && audioSource.time >= (basicsAudioClip.length - 0.1f));
+        yield return new WaitUntil(() => !audioSource.isPlaying);
 
         targetObject.SetActive(false);
         eventRunning = false;
@@ -285,7 +285,7 @@ public class EventScript2 : MonoBehaviour
             neighborClones.Add(newClone);  // Track the instantiated clone.
         }
 
-        yield return new WaitUntil(() => !audioSource.isPlaying && audioSource.time >= (neighborAudioClip.length - 0.1f));
+        yield return new WaitUntil(() => !audioSource.isPlaying);
 
         // Destroy clones and reset the event.
         foreach (var clone in neighborClones)
@@ -313,7 +313,7 @@ public class EventScript2 : MonoBehaviour
             fruitGummyClones.Add(newClone);  // Track the instantiated clone.
         }
 
-        yield return new WaitUntil(() => !audioSource.isPlaying && audioSource.time >= (neighborAudioClip.length - 0.1f));
+        yield return new WaitUntil(() => !audioSource.isPlaying);
 
         // Destroy clones and reset the event.
         foreach (var clone in fruitGummyClones)
@@ -344,7 +344,7 @@ public class EventScript2 : MonoBehaviour
             baldiPurgatoryClones.Add(newClone);  // Track the instantiated clone.
         }
 
-        yield return new WaitUntil(() => !audioSource.isPlaying && audioSource.time >= (baldiPurgatoryAudioClip.length - 0.1f));
+        yield return new WaitUntil(() => !audioSource.isPlaying);
 
         // Destroy clones and reset the event.
         foreach (var clone in baldiPurgatoryClones)
@@ -378,7 +378,7 @@ public class EventScript2 : MonoBehaviour
         audioSource.clip = lightsOutAudioClip;
         audioSource.Play();
         RenderSettings.ambientLight = lightsOutAmbientColor;
-        yield return new WaitUntil(() => !audioSource.isPlaying && audioSource.time >= (lightsOutAudioClip.length - 0.1f));
+        yield return new WaitUntil(() => !audioSource.isPlaying);
         RenderSettings.ambientLight = defaultAmbientColor;
         eventRunning = false;
     }
@@ -390,7 +390,7 @@ public class EventScript2 : MonoBehaviour
         audioSource.Play();
         fbiTargetObject1.SetActive(true);
         fbiTargetObject2.SetActive(true);
-        yield return new WaitUntil(() => !audioSource.isPlaying && audioSource.time >= (fbiAttackAudioClip.length - 0.1f));
+        yield return new WaitUntil(() => !audioSource.isPlaying);
         fbiTargetObject1.SetActive(false);
         fbiTargetObject2.SetActive(false);
         eventRunning = false;
@@ -403,7 +403,7 @@ public class EventScript2 : MonoBehaviour
         audioSource.Play();
         faldiObject1.SetActive(true);
         faldiObject2.SetActive(true);
-        yield return new WaitUntil(() => !audioSource.isPlaying && audioSource.time >= (faldiAudioClip.length - 0.1f));
+        yield return new WaitUntil(() => !audioSource.isPlaying);
         faldiObject1.SetActive(false);
         faldiObject2.SetActive(false);
         eventRunning = false;
@@ -416,7 +416,7 @@ public class EventScript2 : MonoBehaviour
         audioSource.Play();
         wallsTargetObject1.SetActive(true);
         wallsTargetObject2.SetActive(true);
-        yield return new WaitUntil(() => !audioSource.isPlaying && audioSource.time >= (wallsAudioClip.length - 0.1f));
+        yield return new WaitUntil(() => !audioSource.isPlaying);
         wallsTargetObject1.SetActive(false);
         wallsTargetObject2.SetActive(false);
         eventRunning = false;

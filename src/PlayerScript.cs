@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Walks the player: W/A/S/D, and the joystick where one is assigned, move it at walkSpeed units per
-/// second along its own axes, or at runSpeed while Left Shift is held.
+/// second along its own axes, or at runSpeed while Left Shift is held. While the joystick is off centre,
+/// PlayerController moves it through PlayerMove, so Update leaves it alone.
 /// </summary>
 public class PlayerScript : MonoBehaviour
 {
@@ -12,7 +13,10 @@ public class PlayerScript : MonoBehaviour
 
     void Update()
     {
-        PlayerMove();
+        if (joystick == null || (joystick.Horizontal == 0 && joystick.Vertical == 0))
+        {
+            PlayerMove();
+        }
     }
 
     public void PlayerMove()

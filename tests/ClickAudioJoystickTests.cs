@@ -406,13 +406,16 @@ public class ClickAudioJoystickTests : EngineTest
     {
         var j = Stick<FixedJoystick>(out _);
         var p = Add<PlayerScript>("Player", s => { s.walkSpeed = 10; s.joystick = j; });
-        p.enabled = false;
-        Add<PlayerController>("Controller", c => { Engine.Set(c, "_joystick", j); c.player = p.gameObject; });
+        Add<PlayerController>(p.gameObject, c => { Engine.Set(c, "_joystick", j); c.player = p.gameObject; });
         Engine.Run(1);
         Assert.Equal(Vector3.zero, p.transform.position);
         j.OnPointerDown(At(100, 0));
         Engine.Run(1);
         Assert.InRange(p.transform.position.x, 9.7f, 10.3f);
+        Engine.KeyDown(KeyCode.W);
+        Engine.Run(1);
+        Assert.InRange((p.transform.position - new Vector3(10, 0, 0)).magnitude, 9.7f, 10.3f);
+        Engine.KeyUp(KeyCode.W);
         j.OnPointerUp(At(100, 0));
         var at = p.transform.position;
         Engine.Run(1);

@@ -211,13 +211,15 @@ public class ContactTests : EngineTest
         Touch(Body("Other"), c);
         Assert.Equal("5", text.text);
         Touch(player, c);
-        Assert.Equal("0", text.text);
-        Engine.Run(1);
-        Assert.Equal("0", text.text);
+        for (int i = 0; i < 6; i++)
+        {
+            Engine.Run(0.5f);
+            Assert.Equal("0", text.text);
+        }
         player.transform.position = Vector3.up * 5;
-        Engine.Run(0.5f);
+        Engine.Run(1.5f);
         Assert.Equal("0", text.text);
-        Engine.Run(2);
+        Engine.Run(0.6f);
         Assert.Equal("11", text.text);
     }
 

@@ -165,7 +165,7 @@ public class TimeAndTextTests : EngineTest
     }
 
     [Fact] // A9
-    public void CheckTextAndShowObject_ShowsObjectsPlaysTheClipAndDropsTheBlockage()
+    public void CheckTextAndShowObject_ShowsObjectsPlaysTheClipOnceAndDropsTheBlockage_ThenBidenTimeAtEight()
     {
         var text = Text("0/8 Note of Books");
         GameObject show = Obj("Show", false), cube = Obj("Cube", false), biden = Obj("BidenTime", false), cam = Obj("MoveCam", false), block = Obj("Blockage");
@@ -174,17 +174,16 @@ public class TimeAndTextTests : EngineTest
         var check = Add<CheckTextAndShowObject>("Check", c => { c.textToCheck = text; c.objectToShow = show; c.cube = cube; c.BidenTime = biden; c.MoveCam = cam; c.Blockage = block; c.audioSource = a; c.audioSource2 = b; c.specificClip = clip; c.specificClip2 = clip2; });
         Engine.Step();
         Active(false, show, cube, biden, cam);
-        text.text = "8/8 Note of Books";
-        Engine.Step();
-        Active(true, biden, cam);
-        Active(false, show, cube);
-        text.text = "1/8 Note of Books";
-        Engine.Step();
+        for (int n = 1; n <= 8; n++)
+        {
+            text.text = $"{n}/8 Note of Books";
+            Engine.Run(0.1f);
+            Assert.Equal(n == 8, biden.activeSelf && cam.activeSelf);
+        }
         Active(true, show, cube);
         Active(false, block);
         Assert.Equal(new[] { clip }, Engine.Played);
         Assert.Same(clip2, b.clip);
-        Assert.False(check.enabled);
     }
 
     [Fact] // A9
