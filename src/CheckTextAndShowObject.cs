@@ -19,7 +19,6 @@ public class CheckTextAndShowObject : MonoBehaviour
 
     private bool shown;
 
-
     void Start()
     {
     

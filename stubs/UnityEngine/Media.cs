@@ -62,7 +62,7 @@ namespace UnityEngine
             position += dt * pitch;
             if (position < clip.length) return;
             if (loop) position %= clip.length;
-            else { playing = false; position = 0f; }
+            else Stop();
         }
 
         /// <summary>The samples from the playing clip at its time, times volume; zeros when silent.</summary>
