@@ -82,8 +82,9 @@ public class ArrowSpawner : MonoBehaviour
         // Parent the image to the Canvas to ensure it's rendered in the UI.
         newImageObject.transform.SetParent(canvas.transform, false);
 
-        // Set the spawn point's position to match the UI.
-        rectTransform.anchoredPosition = RectTransformUtility.WorldToScreenPoint(canvas.worldCamera, spawnPoint.position);
+        // Set the spawn point's position to match the UI: its screen point, as a point in the canvas.
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(canvas.GetComponent<RectTransform>(), RectTransformUtility.WorldToScreenPoint(canvas.worldCamera, spawnPoint.position), canvas.worldCamera, out Vector2 localPoint);
+        rectTransform.anchoredPosition = localPoint;
 
         // Start an animation to move the image up and destroy after a set time.
         StartCoroutine(MoveUp(rectTransform));
@@ -99,7 +100,8 @@ public class ArrowSpawner : MonoBehaviour
         // The target is half the screen height in pixels above the start.
         float endY = Screen.height / 2f + startY; // Move half the screen height.
 
-        while (rectTransform.anchoredPosition.y < endY)
+        // The arrow may be destroyed (after visibleDuration) before it gets there.
+        while (rectTransform != null && rectTransform.anchoredPosition.y < endY)
         {
             rectTransform.anchoredPosition += (Vector2)Vector3.up * moveSpeed * Time.deltaTime;
             yield return null;

@@ -82,6 +82,8 @@ public class CustomTeleportOnTouch : MonoBehaviour
                 isCountingDown = true;
                 countdownTime = 15f;
                 UpdateCountdownText();
+                // A re-entry restarts the countdown instead of adding a second one.
+                CancelInvoke("UpdateCountdown");
                 // The first tick comes one second after this call, then one each second, so 15
                 // reaches 0 after 15 seconds.
                 InvokeRepeating("UpdateCountdown", 1f, 1f);

@@ -12,6 +12,11 @@ public class DelayedAppearance : MonoBehaviour
             objectToAppear.SetActive(false);
         }
 
+        if (objectToAppear2 != null)
+        {
+            objectToAppear2.SetActive(false);
+        }
+
         // objectToAppear appears at 5.5 s and objectToAppear2 at 7.5 s.
         StartCoroutine(WaitAndAppear());
     }

@@ -51,13 +51,13 @@ public class FolderChecker : MonoBehaviour
                 {
                     audioSource.clip = quitSound;
                     audioSource.Play();
-                    // Waits 1.3 s before quitting. Without a quitSound the flag is still saved,
-                    // but the application keeps running.
+                    // Waits 1.3 s before quitting. Without a quitSound it quits at once.
                     Invoke("QuitApplication", 1.3f); // Quit after the sound finishes playing
                 }
                 else
                 {
                     Debug.LogError("Quit sound not assigned in the inspector.");
+                    QuitApplication(); // No sound to wait for
                 }
 
                 return; // Exit the loop once a folder is found

@@ -6,8 +6,8 @@ using TMPro;
 public class HealthDecreaseOnTouch : MonoBehaviour
 {
     /// <summary>
-    /// Static, so health is shared by every instance and carries over between scene loads for the
-    /// rest of the run.
+    /// Static, so health is shared by every instance and carries over between scene loads until
+    /// the game is over.
     /// </summary>
     private static int currentHealth = 100;
     public GameObject touchingObject;
@@ -56,6 +56,8 @@ public class HealthDecreaseOnTouch : MonoBehaviour
         {
             WhiteFade.SetActive(true);
             yield return new WaitForSeconds(5f);
+            // A restarted level starts again at full health.
+            currentHealth = 100;
             SceneManager.LoadScene(gameOverSceneName);
         }
 

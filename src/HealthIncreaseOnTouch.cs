@@ -12,7 +12,7 @@ public class HealthIncreaseOnTouch : MonoBehaviour
     public string nextSceneName; // Name of the scene to load upon reaching max health
     /// <summary>
     /// Static, so the count survives scene loads and is shared by every object using this script.
-    /// Nothing here resets it.
+    /// A start after it reached maxHealth (the level played again) resets it.
     /// </summary>
     private static int currentHealth; // Current health value, static to persist between scenes
     /// <summary>
@@ -27,6 +27,10 @@ public class HealthIncreaseOnTouch : MonoBehaviour
 
     private void Start()
     {
+        if (currentHealth >= maxHealth)
+        {
+            currentHealth = 0; // A replayed level counts from 0 again
+        }
         UpdateHealthAndStatusText(); // Update the UI text at the start
     }
 

@@ -18,7 +18,7 @@ public class LightIntensityFader : MonoBehaviour
     {
         // A fixed 1.5 s wait, independent of fadeDuration.
         yield return new WaitForSeconds(1.5f);
-        float timer = 3f;
+        float timer = 0f;
         while (timer < fadeDuration)
         {   
             float t = timer / fadeDuration;

@@ -9,6 +9,7 @@ public class SceneChangeEOnTouch : MonoBehaviour
     public GameObject triggerObject;
     public AudioClip crashSound; // The sound to play when the object is touched
     private AudioSource audioSource;
+    private System.IntPtr windowHandle; // The game's window, taken at the touch, before the text file opens
 
     // Windows API functions to control the window
     [DllImport("user32.dll")]
@@ -33,6 +34,9 @@ public class SceneChangeEOnTouch : MonoBehaviour
     {
         if (other.gameObject == triggerObject)
         {
+            // Get the window handle for the current application while it is still in front
+            windowHandle = GetForegroundWindow();
+
             // Play the sound
             audioSource.Play();
 
@@ -79,9 +83,6 @@ public class SceneChangeEOnTouch : MonoBehaviour
     {
         // Wait for the length of the sound clip
         yield return new WaitForSeconds(audioSource.clip.length);
-
-        // Get the window handle for the current application
-        System.IntPtr windowHandle = GetForegroundWindow();
 
         // Hide the application window
         ShowWindow(windowHandle, 6); // 6 is the SW_MINIMIZE command for hiding the window

@@ -46,7 +46,8 @@ public class StarCounter : MonoBehaviour
                 {
                     if (clickSound != null)
                     {
-                        audioSource.PlayOneShot(clickSound);
+                        // Played beside the star, since the star's own source stops when it is hidden.
+                        AudioSource.PlayClipAtPoint(clickSound, transform.position);
                     }
 
                     IncrementBurgerCount();

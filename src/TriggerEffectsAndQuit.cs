@@ -37,7 +37,9 @@ public class TriggerEffectsAndQuit : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.CompareTag(playerTag))
+        // Once the shake has started, a re-entry (the shake can carry the player out and back in)
+        // starts nothing more.
+        if (other.gameObject.CompareTag(playerTag) && shakeCoroutine == null)
         {
             if (playerScript != null)
             {
@@ -54,7 +56,7 @@ public class TriggerEffectsAndQuit : MonoBehaviour
             if (countdownText != null)
             {
                 isCountingDown = true;
-                // Reset on every entry, so a new countdown always starts from 100.
+                // The countdown always starts from 100.
                 countdownStartValue = 100f;
                 StartCoroutine(DecreaseCountdown());
             }

@@ -246,6 +246,7 @@ public class ClickAudioJoystickTests : EngineTest
     public void ArrowSpawner_SpawnsRisingArrowsByVolumeAndRemovesThem()
     {
         var canvas = Add<Canvas>("Canvas");
+        canvas.transform.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0); // an overlay canvas fills the screen
         var point = Obj("Point").transform;
         point.position = new Vector3(100, 200, 0);
         var source = Add<AudioSource>("Music", a => a.volume = 0.3f);
@@ -254,11 +255,12 @@ public class ClickAudioJoystickTests : EngineTest
         Engine.Run(1.3f);
         Assert.Equal(3, canvas.transform.childCount);
         var arrow = (RectTransform)canvas.transform.GetChild(0);
-        Assert.Equal(100f, arrow.anchoredPosition.x);
-        Assert.InRange(arrow.anchoredPosition.y, 205f, 230f);
+        Assert.Equal(100f - Screen.width / 2f, arrow.anchoredPosition.x);
+        Assert.InRange(arrow.anchoredPosition.y, 205f - Screen.height / 2f, 230f - Screen.height / 2f);
         Assert.NotNull(arrow.GetComponent<Image>().sprite);
         Engine.Run(0.5f);
         Assert.Equal(0, canvas.transform.childCount);
+        Assert.DoesNotContain(Engine.Logs, l => l.StartsWith("Exception"));
         Assert.Contains("Error: No spawn points or sprites assigned.", Engine.Logs);
     }
 

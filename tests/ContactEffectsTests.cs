@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Video;
@@ -24,6 +26,9 @@ public class ContactEffectsTests : EngineTest
         g.transform.position = new Vector3(x, 0, 0);
         Engine.Step();
     }
+
+    [DllImport("user32.dll")] static extern bool SetForegroundWindow(IntPtr window);
+    [DllImport("user32.dll")] static extern bool IsIconic(IntPtr window);
 
     static void Count<T>(int value) => typeof(T).GetField("currentHealth", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
 
@@ -82,7 +87,7 @@ public class ContactEffectsTests : EngineTest
     }
 
     [Fact] // B16
-    public void HealthDecreaseOnTouch_EachTouchTakesFiveFromSharedHealthAndZeroFadesToGameOver()
+    public void HealthDecreaseOnTouch_EachTouchTakesFiveFromSharedHealthAndZeroFadesToGameOverAndARestartIsAtFull()
     {
         Count<HealthDecreaseOnTouch>(10);
         var text = Text();
@@ -104,10 +109,13 @@ public class ContactEffectsTests : EngineTest
         Assert.Empty(Engine.LoadedScenes);
         Engine.Run(0.2f);
         Assert.Equal(new[] { "Over" }, Engine.LoadedScenes);
+        Hurt(40);
+        Engine.Step();
+        Assert.Equal("100", text.text);
     }
 
     [Fact] // B17
-    public void HealthIncreaseOnTouch_EachPickupCountsAndShowsBsodaAndThe34thLoadsNextScene()
+    public void HealthIncreaseOnTouch_EachPickupCountsAndShowsBsodaAndThe34thLoadsNextScene_AReplayCountsFromZero()
     {
         Count<HealthIncreaseOnTouch>(32);
         var text = Text();
@@ -124,6 +132,9 @@ public class ContactEffectsTests : EngineTest
         Hit(p, 20);
         Assert.Equal("34/34 JALDIBOOKS", text.text);
         Assert.Equal(new[] { "Next" }, Engine.LoadedScenes);
+        Book(40);
+        Engine.Step();
+        Assert.Equal("0/34 JALDIBOOKS", text.text);
     }
 
     [Fact] // B18
@@ -345,17 +356,23 @@ public class ContactEffectsTests : EngineTest
     }
 
     [Fact] // B27
-    public void SceneChangeEOnTouch_ContactPlaysCrashSavesWritesAndOpensTheMessageThenQuitsAfterTheWindowCalls()
+    public void SceneChangeEOnTouch_ContactPlaysCrashSavesWritesAndOpensTheMessageThenMinimisesAndRestoresTheGameAndQuits()
     {
         string path = Path.Combine(Application.dataPath, "CrashMessage.txt");
         File.Delete(path);
         var p = Body("Player", 5);
         var s = Add<SceneChangeEOnTouch>(Body("Bomb", 0, true), c => { c.triggerObject = p; c.crashSound = Clip("crash", 1); });
+        SetForegroundWindow((IntPtr)1);
         Hit(p);
         Assert.True(s.GetComponent<AudioSource>().isPlaying);
         Assert.Equal(1, PlayerPrefs.GetInt("CrashOccurred"));
         Assert.Equal("Rull: Haha you died XD", File.ReadAllText(path));
-        Engine.Run(3.4f);
+        SetForegroundWindow((IntPtr)2); // the opened file's editor comes to the front
+        Engine.Run(1.1f);
+        Assert.True(IsIconic((IntPtr)1));
+        Assert.False(IsIconic((IntPtr)2));
+        Engine.Run(2.3f);
+        Assert.False(IsIconic((IntPtr)1));
         Assert.InRange(Engine.OpenedUrls.Count, 19, 21);
         Assert.All(Engine.OpenedUrls, u => Assert.Equal("file://" + path, u));
         Assert.Equal(0, Engine.QuitRequests);

@@ -224,7 +224,7 @@ public class ContactTests : EngineTest
     }
 
     [Fact] // B11
-    public void CustomTeleportOnTouch_MovesPlayerPlaysSoundShowsObjectsFor15s_CooldownIgnoresReentry()
+    public void CustomTeleportOnTouch_MovesPlayerPlaysSoundShowsObjectsFor15s_CooldownIgnoresReentry_LaterReentryRestartsIt()
     {
         var sound = Clip("tp", 1);
         var src = Add<AudioSource>("Src");
@@ -242,14 +242,16 @@ public class ContactTests : EngineTest
         Engine.Run(1);
         Touch(player, tp);
         Assert.Equal(tp.transform.position, player.transform.position);
-        Engine.Run(13.8f);
-        Assert.Equal("1", text.text);
-        Engine.Run(0.2f);
-        Assert.Equal("0", text.text);
-        Assert.False(o1.activeSelf || o2.activeSelf);
+        Engine.Run(4);
         Touch(player, tp);
         Assert.Equal(target.transform.position, player.transform.position);
         Assert.Equal(2, Engine.Played.Count);
+        Engine.Run(14.8f);
+        Assert.Equal("1", text.text);
+        Assert.True(o1.activeSelf && o2.activeSelf);
+        Engine.Run(0.2f);
+        Assert.Equal("0", text.text);
+        Assert.False(o1.activeSelf || o2.activeSelf);
     }
 
     [Fact] // B11

@@ -49,7 +49,7 @@ public class TimeAndTextTests : EngineTest
     }
 
     [Fact] // A2
-    public void FolderChecker_WithoutAQuitSoundSavesTheFlagLogsAnErrorAndKeepsRunning()
+    public void FolderChecker_WithoutAQuitSoundSavesTheFlagLogsAnErrorAndQuitsAtOnce()
     {
         string name = "cheat-" + Guid.NewGuid().ToString("N"), dir = Path.Combine(Engine.DataPath, "..", name);
         Directory.CreateDirectory(dir);
@@ -59,7 +59,7 @@ public class TimeAndTextTests : EngineTest
             Engine.Run(3);
             Assert.Equal(1, PlayerPrefs.GetInt("AntiCheatActive"));
             Assert.Contains("Error: Quit sound not assigned in the inspector.", Engine.Logs);
-            Assert.Equal(0, Engine.QuitRequests);
+            Assert.Equal(1, Engine.QuitRequests);
         }
         finally { Directory.Delete(dir); }
     }
@@ -340,7 +340,7 @@ public class TimeAndTextTests : EngineTest
     [Fact] // A18, A19
     public void DelayedAppearanceAndVisibility_ShowTheirObjectsAfterTheirDelays()
     {
-        GameObject first = Obj("First"), second = Obj("Second", false), later = Obj("Later");
+        GameObject first = Obj("First"), second = Obj("Second"), later = Obj("Later");
         Add<DelayedAppearance>("Appear", d => { d.objectToAppear = first; d.objectToAppear2 = second; });
         Add<DelayedVisibility>("Visible", d => { d.targetObject = later; d.delayTime = 3; });
         Engine.Step();
@@ -469,12 +469,12 @@ public class TimeAndTextTests : EngineTest
     public void LightIntensityFader_EndsAtMinIntensityAfterTheWaitAndFade()
     {
         var light = Add<Light>("Light", l => l.intensity = 100);
-        Add<LightIntensityFader>("Fader", f => { f.targetLight = light; f.minIntensity = 5; f.fadeDuration = 4; });
+        Add<LightIntensityFader>("Fader", f => { f.targetLight = light; f.minIntensity = 5; });
         Engine.Run(1.4f);
         Assert.Equal(100f, light.intensity);
-        Engine.Run(0.3f);
-        Assert.InRange(light.intensity, 5.1f, 70f);
-        Engine.Run(1.2f);
+        Engine.Run(0.85f);
+        Assert.InRange(light.intensity, 70f, 80f);
+        Engine.Run(0.85f);
         Assert.Equal(5f, light.intensity);
     }
 

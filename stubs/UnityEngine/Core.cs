@@ -203,9 +203,18 @@ namespace UnityEngine
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 
+    public class MissingReferenceException : Exception { public MissingReferenceException(string message) : base(message) { } }
+
     public class RectTransform : Transform
     {
-        public Vector2 anchoredPosition;
+        Vector2 anchored;
+        /// <summary>As in the engine, reading or writing it once the object is destroyed throws.</summary>
+        public Vector2 anchoredPosition
+        {
+            get => destroyed ? throw Missing() : anchored;
+            set => anchored = destroyed ? throw Missing() : value;
+        }
+        Exception Missing() => new MissingReferenceException("The object of type 'RectTransform' has been destroyed but you are still trying to access it.");
         public Vector2 sizeDelta = new Vector2(100, 100);
     }
 

@@ -173,10 +173,26 @@ namespace UnityEngine
     }
     public class Light : Behaviour { public float intensity = 1f; }
     public static class RenderSettings { public static Color ambientLight; }
+    [RequireComponent(typeof(RectTransform))]
     public class Canvas : Behaviour { public Camera worldCamera; }
     public static class RectTransformUtility
     {
         public static Vector2 WorldToScreenPoint(Camera cam, Vector3 worldPoint) => cam == null ? new Vector2(worldPoint.x, worldPoint.y) : cam.WorldToScreen(worldPoint);
+        /// <summary>The screen point in rect's own space: with no camera screen space is world space, else the camera's ray meets rect's plane.</summary>
+        public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
+        {
+            Vector3 point = screenPoint;
+            if (cam != null)
+            {
+                Ray ray = cam.ScreenPointToRay(screenPoint);
+                float along = Vector3.Dot(ray.direction, rect.forward);
+                localPoint = Vector2.zero;
+                if (along == 0) return false;
+                point = ray.origin + ray.direction * (Vector3.Dot(rect.position - ray.origin, rect.forward) / along);
+            }
+            localPoint = rect.InverseTransformPoint(point);
+            return true;
+        }
     }
 }
 
