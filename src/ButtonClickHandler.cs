@@ -35,14 +35,14 @@ public class ButtonClickHandler : MonoBehaviour
         {
             audioSource.clip = audioClip;
             audioSource.Play();
-            StartCoroutine(DisableButtonForDelay(audioClip.length));
+            StartCoroutine(QuitAfterDelay(audioClip.length));
         }
     }
 
     /// <summary>
-    /// Waits for the clip's length and then quits. The button itself is not touched here.
+    /// Waits for the clip's length and then quits.
     /// </summary>
-    private IEnumerator DisableButtonForDelay(float delay)
+    private IEnumerator QuitAfterDelay(float delay)
     {
         // Wait for the duration of the audio clip
         yield return new WaitForSeconds(delay);

@@ -7,13 +7,10 @@ public class CheckAtlasBucksOnClickATM : MonoBehaviour
 
     void OnMouseDown()
     {
-        CheckAndDeductAtlasBucks();
+        OpenATMMenu();
     }
 
-    /// <summary>
-    /// Only opens ATMMenu. No balance is read or changed.
-    /// </summary>
-    void CheckAndDeductAtlasBucks()
+    void OpenATMMenu()
     {
         ATMMenu.SetActive(true);
     }

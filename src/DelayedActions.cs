@@ -16,9 +16,9 @@ public class DelayedActions : MonoBehaviour
     public float fadeDuration = 1f; // Duration of the fade effect
 
     private float elapsedTime = 0f;
-    private bool isFadingIn = false;
-    private bool hasTeleported = false;
     private bool isFadingOut = false;
+    private bool hasTeleported = false;
+    private bool isFadingIn = false;
     private AudioSource audioSource;
 
     void Start()
@@ -40,15 +40,15 @@ public class DelayedActions : MonoBehaviour
         elapsedTime += Time.deltaTime;
 
         // Wait 5 seconds after audio starts playing, then start fading out the image
-        if (elapsedTime >= 5f && !isFadingIn)
+        if (elapsedTime >= 5f && !isFadingOut)
         {
             StartCoroutine(FadeImage(rawImage, 1f, 0f, fadeDuration)); // Fade out to 0
-            // Blocks a second fade start. Despite its name, it marks the fade to transparent.
-            isFadingIn = true;
+            // Blocks a second fade start.
+            isFadingOut = true;
         }
 
         // Wait 3 seconds after the fade completes, then teleport the player
-        if (isFadingIn && elapsedTime >= 5f + fadeDuration + 3f && !hasTeleported)
+        if (isFadingOut && elapsedTime >= 5f + fadeDuration + 3f && !hasTeleported)
         {
             // With the default fadeDuration of 1, this happens once elapsedTime reaches 9 s.
             TeleportPlayer();
@@ -56,11 +56,11 @@ public class DelayedActions : MonoBehaviour
 
             // Start fading the image back to 1 transparency
             StartCoroutine(FadeImage(rawImage, 0f, 1f, fadeDuration)); // Fade in to 1
-            isFadingOut = true;
+            isFadingIn = true;
         }
 
         // After teleporting, set the player's speeds and show the gun and counter
-        if (isFadingOut && hasTeleported)
+        if (isFadingIn && hasTeleported)
         {
             // Runs every frame after the teleport. Find only sees an active object named "Player",
             // which need not be the player field.

@@ -50,7 +50,7 @@ public class StarCounter : MonoBehaviour
                         AudioSource.PlayClipAtPoint(clickSound, transform.position);
                     }
 
-                    IncrementBurgerCount();
+                    IncrementStarCount();
                     // Deactivating stops further clicks, so each star counts once.
                     gameObject.SetActive(false);
                 }
@@ -58,7 +58,7 @@ public class StarCounter : MonoBehaviour
         }
     }
 
-    void IncrementBurgerCount()
+    void IncrementStarCount()
     {
         // The label must start with an integer before "/", or int.Parse throws. Example: "3/7
         // Powerstars" becomes "4/7 Powerstars".
