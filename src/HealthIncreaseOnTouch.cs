@@ -20,9 +20,6 @@ public class HealthIncreaseOnTouch : MonoBehaviour
     /// same frame must not count again.
     /// </summary>
     private bool isTriggered = false; // Flag to prevent multiple triggers
-    /// <summary>
-    /// Must agree with the "/34" written into healthText.
-    /// </summary>
     private int maxHealth = 34; // Maximum health, private since it's constant
 
     private void Start()
@@ -75,7 +72,7 @@ public class HealthIncreaseOnTouch : MonoBehaviour
         if (healthText != null)
         {
             // For example, a count of 5 shows "5/34 JALDIBOOKS".
-            healthText.text = currentHealth.ToString() + "/34 JALDIBOOKS"; // Update healthText with the current and maximum health amount
+            healthText.text = currentHealth.ToString() + "/" + maxHealth + " JALDIBOOKS"; // Update healthText with the current and maximum health amount
         }
 
         // Check if currentHealth is 0 and handle statusText update with delay

@@ -38,9 +38,8 @@ public class TimerScript : MonoBehaviour
     {
         int minutes = Mathf.FloorToInt(elapsedTime / 60);
         int seconds = Mathf.FloorToInt(elapsedTime % 60);
-        // Index 00 is argument 0, formatted with two digits. Example: 125 s gives "02:05". Past 99
-        // minutes the field simply widens.
-        string timeString = string.Format("{00:00}:{01:00}", minutes, seconds);
+        // Example: 125 s gives "02:05". Past 99 minutes the field simply widens.
+        string timeString = string.Format("{0:00}:{1:00}", minutes, seconds);
 
         File.WriteAllText(filePath, timeString);
     }
@@ -49,6 +48,6 @@ public class TimerScript : MonoBehaviour
     {
         int minutes = Mathf.FloorToInt(elapsedTime / 60);
         int seconds = Mathf.FloorToInt(elapsedTime % 60);
-        timeText.text = string.Format("{00:00}:{01:00}", minutes, seconds);
+        timeText.text = string.Format("{0:00}:{1:00}", minutes, seconds);
     }
 }
