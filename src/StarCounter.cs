@@ -10,7 +10,6 @@ public class StarCounter : MonoBehaviour
     public float interactionRadius = 2f; 
     private Camera mainCamera;
     public AudioClip clickSound; 
-    private AudioSource audioSource; 
 
     void Start()
     {
@@ -23,8 +22,6 @@ public class StarCounter : MonoBehaviour
         boxCollider.isTrigger = true; 
 
         mainCamera = Camera.main; 
-
-        audioSource = gameObject.AddComponent<AudioSource>();
 
         // Seeds an empty label so the parse below has a leading number.
         if (burgerText.text == "")
